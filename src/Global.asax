@@ -1,0 +1,1 @@
+<%@ Application Inherits="AlneDex.EvaluationManagement.Web.Global" Language="C#" %>
